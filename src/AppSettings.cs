@@ -1,0 +1,29 @@
+namespace Obsalin
+{
+    public class AppSettings
+    {
+        public string PhoneFormat { get; set; } = Module1.SERT("", 1609010353);
+
+        public string FilterPhoneInitial { get; set; } = Module1.SERT("Ǘ", 1285685734);
+
+        public string Username { get; set; } = "";
+
+        public string Password { get; set; } = "";
+
+        public bool IsSaveOnlyHasPhone { get; set; } = false;
+
+        public int IntervalListMin { get; set; } = 1;
+
+        public int IntervalListMax { get; set; } = 5;
+
+        public int IntervalNextPageMin { get; set; } = 1;
+
+        public int IntervalNextPageMax { get; set; } = 5;
+
+        public int IntervalDetailMin { get; set; } = 1;
+
+        public int IntervalDetailMax { get; set; } = 5;
+
+        public string FilterUrls { get; set; } = Module1.SERT("ჵჶჺႹჹქႺჳჶუჶႹჹჲუძჴქჾუჲჸႹჴჸჺძჳჸტჵ჻ჲჴ჻ჾჴჼႹჹჲუძჱჶჴჲჵჸჸჼႹჹჲუძჱჴჰႺჶყჾႹჲჯყჸჹჲჶႹჴჸჺძჰჸჸჰ჻ჲႺჶჹჶ჻ხუჾჴფႹჴჸჺძჰჸჸჰ჻ჲჶჳფჲქსჾჴჲფႹჴჸჺძჰჸჸჰ჻ჲფხჹჳჾჴჶუჾჸჹႹჴჸჺძჰჸჸჰ჻ჲტფჲქჴჸჹუჲჹუႹჴჸჺძჰფუჶუჾჴႹჴჸჺძჺჰჾჳႹჴჸჺძუჾჼუჸჼႹჴჸჺძუქჶჴჼჾჹჰႹმჸჴჶჹუჸდჲႺფუႹჴჸჺძრჭქჼუႹჴჸჺ", 1998983319);
+    }
+}

@@ -1,0 +1,9 @@
+using Obsalin;
+
+namespace Obsalin
+{
+    public class OlxUser
+    {
+        public OlxUserData data { get; set; }
+    }
+}
