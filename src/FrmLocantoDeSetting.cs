@@ -1,6 +1,4 @@
-using Microsoft.Web.WebView2.DevToolsProtocolExtension.DOM;
 using Newtonsoft.Json;
-using Serenity.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -149,7 +147,7 @@ namespace Obsalin
                     string between = StringHelper.GetBetween(PhoneFormat.Text, Module1.SERT("\uEB4C", 1704651620), Module1.SERT("晛", 583231090));
                     if (string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                     {
-                        var arr = FilterPhoneInitial.Text.Split(Module1.SERT("娯", 633362964), StringSplitOptions.None).ToList();
+                        var arr = FilterPhoneInitial.Text.Split(new[] { Module1.SERT("娯", 633362964) }, StringSplitOptions.None).ToList();
                         List<string> new_list = new List<string>();
                         foreach (string item in arr)
                         {

@@ -1,0 +1,12 @@
+// Stand-ins for SunnyUI's controls (not served by NuGet): each is the plain Windows Forms control it stands for.
+using System.Windows.Forms;
+
+namespace Sunny.UI
+{
+    public class UITabControl : TabControl { }
+    public class UITextBox : TextBox { }
+    public class UILabel : Label { }
+    public class UISymbolButton : Button { }
+    public class UICheckBox : CheckBox { }
+    public class UIComboBox : ComboBox { }
+}
