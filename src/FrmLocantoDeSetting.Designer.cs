@@ -47,6 +47,7 @@ namespace Obsalin
             PhoneFormat.Items.AddRange(new object[] { "Local (0)", "International (+49)", "International without + (49)" });
 
             Load += FrmLocantoDeSetting_Load;
+            FormClosing += FrmLocantoDeSetting_FormClosing;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             BtnReset.Click += BtnReset_Click;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

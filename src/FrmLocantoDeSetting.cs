@@ -91,6 +91,20 @@ namespace Obsalin
             if (SdhInit) SetFilterPhoneInitial();
         }
 
+        private void FrmLocantoDeSetting_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (DialogResult != DialogResult.OK) return;
+            Session.Cfg.Username = Username.Text;
+            Session.Cfg.Password = string.IsNullOrEmpty(Password.Text) ? "" : Password.Text.EncryptRSA(Module1.SERT("dǑȨǥȴǢȸǥǑǪǻǺǸǽ",502947595));
+            if (int.TryParse(IntervalListMin.Text, out int listMin)) Session.Cfg.IntervalListMin = listMin;
+            if (int.TryParse(IntervalListMax.Text, out int listMax)) Session.Cfg.IntervalListMax = listMax;
+            if (int.TryParse(IntervalNextPageMin.Text, out int nextPageMin)) Session.Cfg.IntervalNextPageMin = nextPageMin;
+            if (int.TryParse(IntervalNextPageMax.Text, out int nextPageMax)) Session.Cfg.IntervalNextPageMax = nextPageMax;
+            if (int.TryParse(IntervalDetailMin.Text, out int detailMin)) Session.Cfg.IntervalDetailMin = detailMin;
+            if (int.TryParse(IntervalDetailMax.Text, out int detailMax)) Session.Cfg.IntervalDetailMax = detailMax;
+            Session.Cfg.FilterUrls = FilterUrls.Text;
+        }
+
         public void SetCfg(AppSettings cfg)
         {
             Username.Text = cfg.Username;
@@ -124,7 +138,7 @@ namespace Obsalin
             LblOptions.Text = ct.Options;
             IsSaveOnlyHasPhone.Text = ct.IsSaveOnlyHasPhone;
             LblInterval.Text = ct.Interval;
-            LblIntervalList.Text = ct.GetDetail;
+            LblIntervalList.Text = ct.GetList;
             LblIntervalNextPage.Text = ct.NextPage;
             LblIntervalDetail.Text = ct.GetDetail;
             LblSecond1.Text = ct.Seconds;

@@ -47,6 +47,7 @@ public class Tests
             Assert.Equal("a.de", ctl("FilterUrls").Text);
             Assert.Equal(CT.Current.Login, ctl("LblLogin").Text);
             Assert.Equal(CT.Current.GetDetail, ctl("LblIntervalDetail").Text);
+            Assert.NotEqual(ctl("LblIntervalDetail").Text, ctl("LblIntervalList").Text);
         });
         Assert.Equal(CT.Current.Options, form.Text);
         Assert.Contains(form, App.TranslateForms);
@@ -96,6 +97,28 @@ public class Tests
             Assert.Equal(defaults.FilterUrls, ctl("FilterUrls").Text);
             Assert.False(((CheckBox)ctl("IsSaveOnlyHasPhone")).Checked);
         });
+    }
+
+    [Fact]
+    public void OkSavesFieldsAndCancelDoesNot()
+    {
+        foreach (bool ok in new[] { true, false })
+        {
+            AppSession session = NewSession();
+            Show(session, ctl =>
+            {
+                ctl("Username").Text = "anna";
+                ctl("Password").Text = "secret";
+                ctl("IntervalListMin").Text = "3";
+                ctl("IntervalListMax").Text = "x";
+                ctl("FilterUrls").Text = "a.de";
+            }, ok);
+            Assert.Equal(ok ? "anna" : "", session.Cfg.Username);
+            Assert.Equal(ok ? 3 : 1, session.Cfg.IntervalListMin);
+            Assert.Equal(5, session.Cfg.IntervalListMax);
+            Assert.Equal(ok ? "a.de" : new AppSettings().FilterUrls, session.Cfg.FilterUrls);
+            Assert.Equal(ok ? "secret" : "", session.Cfg.Password == "" ? "" : session.Cfg.Password.DecryptRSA(Module1.SERT("dǑȨǥȴǢȸǥǑǪǻǺǸǽ", 502947595)));
+        }
     }
 
     [Fact]
