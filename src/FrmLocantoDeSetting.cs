@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Windows.Forms;
 using Sunny.UI;
 
@@ -77,8 +76,7 @@ namespace Obsalin
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            AppSettings defaults = new AppSettings();
-            SetCfg(defaults);
+            SetCfg(new AppSettings());
         }
 
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -158,17 +156,17 @@ namespace Obsalin
 
                 if (string.IsNullOrEmpty(PhoneFormat.Text) == false && string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                 {
-                    string between = StringHelper.GetBetween(PhoneFormat.Text, Module1.SERT("\uEB4C", 1704651620), Module1.SERT("晛", 583231090));
+                    string prefix = StringHelper.GetBetween(PhoneFormat.Text, Module1.SERT("\uEB4C", 1704651620), Module1.SERT("晛", 583231090));
                     if (string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                     {
-                        var arr = FilterPhoneInitial.Text.Split(new[] { Module1.SERT("娯", 633362964) }, StringSplitOptions.None).ToList();
-                        List<string> new_list = new List<string>();
-                        foreach (string item in arr)
+                        string[] initials = FilterPhoneInitial.Text.Split(new[] { Module1.SERT("娯", 633362964) }, StringSplitOptions.None);
+                        List<string> formattedInitials = new List<string>();
+                        foreach (string initial in initials)
                         {
-                            new_list.Add(between + item + Module1.SERT("屹屹", 562781185));
+                            formattedInitials.Add(prefix + initial + Module1.SERT("屹屹", 562781185));
                         }
 
-                        info = string.Join(Module1.SERT("픪픦", 422565126), new_list);
+                        info = string.Join(Module1.SERT("픪픦", 422565126), formattedInitials);
                     }
                 }
 
